@@ -367,4 +367,6 @@ namespace GalbeFen.RSSTicker.UI
         }
 		#endregion
 	}
+
+    public delegate void EnableBookmarksFormDelegate();
 }

@@ -36,6 +36,7 @@ namespace UnitTests
 
 			Logger.Log(bookmark1.ToString());
 			Logger.Log(bookmark2.ToString());
+			Assert.AreEqual("Bookmark: Bookmark2, http://newsrss.bbc.co.uk/rss/newsonline_uk_edition/technology/rss.xml, 10", bookmark2.ToString());
 		}
 
 		[Test]
@@ -54,6 +55,37 @@ namespace UnitTests
 			roBookmarks = Bookmarks.Load("Bookmarks.xml");
 
 			Logger.Log(roBookmarks.ToString());
+			Bookmark[] items_l = roBookmarks.Items;
+			Assert.AreEqual(2, items_l.Length);
+			Assert.AreEqual("Bookmark1", items_l[0].Name);
+			Assert.AreEqual("http://newsrss.bbc.co.uk/rss/newsonline_uk_edition/technology/rss.xml", items_l[1].Url);
+			Assert.AreEqual(10, items_l[0].NoOfHeadlines);
+			Assert.IsFalse(items_l[0].Display);
+			Assert.IsTrue(items_l[1].Display);
+		}
+
+		[Test]
+		public void MoveTest() {
+			Bookmarks bookmarks_l = new Bookmarks();
+			bookmarks_l.Items = new Bookmark[] { new Bookmark("A", "a", 1), new Bookmark("B", "b", 1), new Bookmark("C", "c", 1) };
+			Bookmark[] items_l = bookmarks_l.Items;
+			bookmarks_l.MoveUp(items_l[1]);
+			bookmarks_l.MoveUp(items_l[1]);
+			bookmarks_l.MoveDown(items_l[0]);
+			bookmarks_l.MoveDown(items_l[0]);
+			Assert.AreEqual("B C A ", Names(bookmarks_l));
+		}
+
+		[Test]
+		public void LoadAndSaveErrorTest() {
+			Assert.That(() => Bookmarks.Load("Missing.xml"), Throws.Exception);
+			Assert.IsFalse(new Bookmarks().Save("/missing/folder/Bookmarks.xml"));
+		}
+
+		public static string Names(Bookmarks bookmarks_p) {
+			string names_l = "";
+			foreach (Bookmark bookmark_l in bookmarks_p.Items) names_l += bookmark_l.Name + " ";
+			return names_l;
 		}
 	}
 }

@@ -28,12 +28,15 @@ namespace UnitTests
 		public void SerializationTest() {
 			settings_i = new Settings();
 
-			// These settings are only saved and never reloaded, so nothing here reads back Speed
-			// or UpdatePeriod.
-			settings_i.Speed = 50;
-			settings_i.UpdatePeriod = 2;
+			settings_i.Speed = 80;
+			settings_i.UpdatePeriod = 30;
+			settings_i.NewBrowser = false;
 
-			settings_i.Save("Settings.xml");
+			Assert.IsTrue(settings_i.Save("Settings.xml"));
+			settings_i = Settings.Load("Settings.xml");
+			Assert.AreEqual(80, settings_i.Speed);
+			Assert.AreEqual(30, settings_i.UpdatePeriod);
+			Assert.IsFalse(settings_i.NewBrowser);
 		}
 	}
 }

@@ -1,0 +1,46 @@
+using System.IO;
+using System.Windows.Forms;
+using NUnit.Framework;
+
+using GalbeFen.RSSTicker.Controller;
+using GalbeFen.RSSTicker.Objects;
+
+namespace UnitTests
+{
+	[TestFixture]
+	public class Controller_UT
+	{
+		[Test]
+		public void DefaultFilesTest() {
+			TestFolder.Enter();
+			Controller controller_l = new Controller(new Panel(), null);
+
+			Assert.AreEqual(0, Bookmarks.Load("Bookmarks.xml").Items.Length);
+			Settings settings_l = Settings.Load("Settings.xml");
+			Assert.AreEqual(50, settings_l.Speed);
+			Assert.AreEqual(2, settings_l.UpdatePeriod);
+			Assert.IsTrue(settings_l.NewBrowser);
+			Assert.AreEqual(65, controller_l.CurrentScrollSpeed);
+			Assert.AreEqual(115, controller_l.GetScrollSpeedFromSetting(0));
+			Assert.AreEqual(15, controller_l.GetScrollSpeedFromSetting(100));
+
+			controller_l.LoadBookmarkIni();
+			Assert.IsTrue(File.Exists("Bookmarkini.xml"));
+		}
+
+		[Test]
+		public void MoveToNextHeadlinePositionTest() {
+			TestFolder.Enter(new Bookmark("Shown", TestFolder.Feed, 3));
+			Controller controller_l = new Controller(new Panel(), null);
+
+			LinkLabel first_l = controller_l.GetNextLabel();
+			Assert.AreEqual(" --- Shown --- ", first_l.Text);
+			for (int i = 0; i < 3; i++) controller_l.MoveToNextHeadlinePosition();
+			Assert.AreEqual("新規上場、3社が公開価格を決定", controller_l.GetNextLabel().Text);
+			controller_l.MoveToNextHeadlinePosition();
+			LinkLabel wrapped_l = controller_l.GetNextLabel();
+			Assert.AreEqual(first_l.Text, wrapped_l.Text);
+			Assert.AreNotSame(first_l, wrapped_l);
+		}
+	}
+}
