@@ -45,11 +45,10 @@ namespace GalbeFen.RSSTicker.UI
         }
 
         /// <summary>
-        /// Starts the ticker, from the first label of the current set.
+        /// Starts the ticker; the Controller calls it when labels are ready again after it stopped.
         /// </summary>
         public void RestartTick()
         {
-            lastLabel_i = null;
             tickTimer_i.Start();
         }
 
