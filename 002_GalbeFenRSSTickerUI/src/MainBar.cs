@@ -174,7 +174,6 @@ namespace GalbeFen.RSSTicker.UI
             // 
             this.BackColor = System.Drawing.Color.Black;
             this.ClientSize = new System.Drawing.Size(800, 21);
-            this.ContextMenu = this.contextMenu_i;
             this.Controls.Add(this.tickerPanel_i);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Location = new System.Drawing.Point(0, 0);
