@@ -55,7 +55,8 @@ namespace GalbeFen.RSSTicker.UI
         /// <summary>
         /// One step of the belt: every label moves one pixel left, a label that has left the panel
         /// is taken off it, and the next one comes in once the last has fully entered. With no
-        /// label to show the ticker stops until RestartTick.
+        /// next label the labels on the panel move on and leave it, and once the panel is empty the
+        /// ticker stops until RestartTick.
         /// </summary>
         public void tickTimer_Tick(object sender, EventArgs e)
         {
@@ -78,7 +79,10 @@ namespace GalbeFen.RSSTicker.UI
                 }
                 catch (ArgumentOutOfRangeException)
                 {
-                    tickTimer_i.Stop();
+                    if (tickerPanel_i.Controls.Count == 0)
+                    {
+                        tickTimer_i.Stop();
+                    }
                     return;
                 }
                 lastLabel_i.Left = tickerPanel_i.Width;

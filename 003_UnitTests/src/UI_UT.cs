@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using System.Windows.Forms;
 using NUnit.Framework;
 
@@ -38,6 +39,21 @@ namespace UnitTests
 			for (int i = 0; i < 1000 && panel_l.Controls.Count < 2; i++) bar_l.tickTimer_Tick(null, EventArgs.Empty);
 			Assert.AreEqual(2, panel_l.Controls.Count);
 			Assert.AreEqual(panel_l.Width, first_l.Right);
+
+			// Hiding the only feed lets the labels on the panel scroll off; showing it again brings one back.
+			BindingFlags flags_l = BindingFlags.NonPublic | BindingFlags.Instance;
+			Controller controller_l = (Controller) typeof(MainBar).GetField("controller_i", flags_l).GetValue(bar_l);
+			Timer timer_l = (Timer) typeof(MainBar).GetField("tickTimer_i", flags_l).GetValue(bar_l);
+			controller_l.Bookmarks.Items[0].Display = false;
+			controller_l.ForceFeedsUpdate();
+			for (int i = 0; i < 20000 && timer_l.Enabled; i++) bar_l.tickTimer_Tick(null, EventArgs.Empty);
+			Assert.IsFalse(timer_l.Enabled);
+			Assert.AreEqual(0, panel_l.Controls.Count);
+			controller_l.Bookmarks.Items[0].Display = true;
+			controller_l.ForceFeedsUpdate();
+			Assert.IsTrue(timer_l.Enabled);
+			bar_l.tickTimer_Tick(null, EventArgs.Empty);
+			Assert.AreEqual(" --- Shown --- ", panel_l.Controls[0].Text);
 			bar_l.Dispose();
 
 			// With no bookmark there is no label to show, and the ticker stops instead of failing.
