@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Timers;
 using System.Windows.Forms;
 using System.Drawing;
@@ -23,6 +24,8 @@ namespace GalbeFen.RSSTicker.Controller
 		private ArrayList					currentSetOfLabels_i;
 		private Feeds						nextFeeds_i;
 		private int							currentScrollSpeed_i;
+		// held while the feeds are compared, swapped and cleared, or read into labels
+		private object						feedsLock_i = new object();
 		
 		//registered to be called when bookmarks are updated and feed ticker 
 		//need starting again
@@ -88,7 +91,8 @@ namespace GalbeFen.RSSTicker.Controller
 		#region public methods
 		
 		/// <summary>
-		/// Loads the bookmarks from the file. If the file is not there, create it and save it
+		/// Loads the bookmarks from the file. If the file is not there, create it and save it;
+		/// a file that is there but can't be read is left as it is
 		/// </summary>
 		public Bookmarks LoadBookmarks()
 		{
@@ -99,14 +103,15 @@ namespace GalbeFen.RSSTicker.Controller
 			catch
 			{
 				Bookmarks bookmarks = new Bookmarks();
-				bookmarks.Save("Bookmarks.xml");
+				if (!File.Exists("Bookmarks.xml")) bookmarks.Save("Bookmarks.xml");
 				return bookmarks;
 			}
 			
 		}
 
 		/// <summary>
-		/// Loads the bookmarks from the file. If the file is not there, create it and save it
+		/// Loads the bookmarks from the file. If the file is not there, create it and save it;
+		/// a file that is there but can't be read is left as it is
 		/// </summary>
 		public Bookmarks LoadBookmarkIni()
 		{
@@ -117,14 +122,15 @@ namespace GalbeFen.RSSTicker.Controller
 			catch
 			{
 				Bookmarks bookmarks = new Bookmarks();
-				bookmarks.Save("Bookmarkini.xml");
+				if (!File.Exists("Bookmarkini.xml")) bookmarks.Save("Bookmarkini.xml");
 				return bookmarks;
 			}
 			
 		}
 
 		/// <summary>
-		/// Loads the settings from file. If there is no file, save the default settings
+		/// Loads the settings from file. If there is no file, save the default settings; a file
+		/// that is there but can't be read is left as it is
 		/// </summary>
 		public Settings LoadSettings()
 		{
@@ -135,7 +141,7 @@ namespace GalbeFen.RSSTicker.Controller
 			catch
 			{
 				Settings settings = new Settings();
-				settings.Save("Settings.xml");
+				if (!File.Exists("Settings.xml")) settings.Save("Settings.xml");
 				return settings;
 			}
 		}
@@ -146,7 +152,11 @@ namespace GalbeFen.RSSTicker.Controller
 		/// </summary>
 		public ArrayList GetNewSetOfLabels()
 		{
-			ArrayList setOfLabels = nextFeeds_i.GetLabels();
+			ArrayList setOfLabels;
+			lock (feedsLock_i)
+			{
+				setOfLabels = nextFeeds_i.GetLabels();
+			}
 			
 			foreach( LinkLabel ll in setOfLabels )
 			{
@@ -177,10 +187,9 @@ namespace GalbeFen.RSSTicker.Controller
 		/// </summary>
 		public void MoveToNextHeadlinePosition()
 		{
-			// Reaching the last index wraps to 0 and fetches fresh labels from the latest feeds.
-			// An empty set gives Count - 1 = -1, so the position keeps climbing and GetNextLabel
-			// will index past the end.
-			if(currentLabelPos_i == currentSetOfLabels_i.Count - 1)
+			// Reaching the last index wraps to 0 and fetches fresh labels from the latest feeds;
+			// so does an empty set, whose Count - 1 is -1.
+			if(currentLabelPos_i >= currentSetOfLabels_i.Count - 1)
 			{
 				currentLabelPos_i = 0;
 				currentSetOfLabels_i = GetNewSetOfLabels();
@@ -217,10 +226,13 @@ namespace GalbeFen.RSSTicker.Controller
 			feeds.UpdateFeeds();
 			// Compare runs against the previous feeds before they are cleared, so the old list
 			// must still be intact at this point.
-			feeds.Compare(nextFeeds_i);
+			lock (feedsLock_i)
+			{
+				feeds.Compare(nextFeeds_i);
 			
-			nextFeeds_i.FeedList.Clear();
-			nextFeeds_i = feeds;
+				nextFeeds_i.FeedList.Clear();
+				nextFeeds_i = feeds;
+			}
 			
 			//means we cleared the ticker and it needs to be restarted
 			if(currentSetOfLabels_i.Count == 0)
@@ -236,14 +248,18 @@ namespace GalbeFen.RSSTicker.Controller
 
 		public void feedsTimer_Elapsed(Object source, ElapsedEventArgs args)
 		{
-			// This runs on a timer thread, not the UI thread, and only swaps the feeds. The labels
-			// are rebuilt later, when the headline position wraps.
+			// This runs on a timer thread, not the UI thread, and only swaps the feeds, under the
+			// lock that the labels are built under. The labels are rebuilt later, when the headline
+			// position wraps.
 			Feeds newFeeds = new Feeds(bookmarks_i);
 			newFeeds.UpdateFeeds();
-			newFeeds.Compare(nextFeeds_i);
+			lock (feedsLock_i)
+			{
+				newFeeds.Compare(nextFeeds_i);
 			
-			nextFeeds_i.FeedList.Clear();
-			nextFeeds_i = newFeeds;
+				nextFeeds_i.FeedList.Clear();
+				nextFeeds_i = newFeeds;
+			}
 		}
 
 		#endregion called by delegates

@@ -96,8 +96,8 @@ namespace GalbeFen.RSSTicker.UI {
             Console.WriteLine("this.bookmark_i.Name_1:" + bookmark_i.Name);
             Console.WriteLine("this.bookmark_i.Url_1:" + bookmark_i.Url);
 
-				// An empty box leaves NoOfHeadlines at the Bookmark's default. Text that is not an
-				// integer makes Convert.ToInt32 throw before AddBookmark runs.
+				// An empty box leaves NoOfHeadlines at the Bookmark's default; ValidateFields has
+				// already turned down text that is not an integer.
 				if (noOfHeadlinesTextBox_i.Text != "") {
 					bookmark_i.NoOfHeadlines = Convert.ToInt32(noOfHeadlinesTextBox_i.Text);
 				}
@@ -114,8 +114,7 @@ namespace GalbeFen.RSSTicker.UI {
 				bookmark_i.Name = nameTextBox_i.Text;
 				bookmark_i.Url = linkTextBox_i.Text;
 
-				// Same rule as the add path: empty keeps the current count, and non-numeric text
-				// throws after Name and Url are already overwritten.
+				// Same rule as the add path: empty keeps the current count.
 				if (noOfHeadlinesTextBox_i.Text != "") {
 					bookmark_i.NoOfHeadlines = Convert.ToInt32(noOfHeadlinesTextBox_i.Text);
 				}
@@ -157,16 +156,26 @@ namespace GalbeFen.RSSTicker.UI {
             } else {
                 pbLinkValid_i.Visible = false;
             }
+            // 表示される最大タイトル数
+            if (!ValidNoOfHeadlines()) isValid = false;
 
             if (!isValid){
                 pbValidatorExplanation_i.Visible = true;
                 lblValidatorExplanation_i.Visible = true;
             }
 
-            // Only addBookMarkAuto sets this flag. Once it is set, every later call returns true
-            // even when the markers above were shown.
+            // Only addBookMarkAuto sets this flag, and only once its bookmark is sure to be added
+            // and the form closed.
             if (addBookMark) isValid = true;
             return isValid;
+		}
+
+		/// <summary>
+		/// The headline count box may be empty or hold an integer.
+		/// </summary>
+		private bool ValidNoOfHeadlines() {
+            int noOfHeadlines_l;
+            return noOfHeadlinesTextBox_i.Text == "" || Int32.TryParse(noOfHeadlinesTextBox_i.Text, out noOfHeadlines_l);
 		}
 
 		/// <summary>
@@ -611,18 +620,24 @@ namespace GalbeFen.RSSTicker.UI {
         /// <summary>
         /// Adds a ready-made feed without running ValidateFields. The headline count and Display
         /// still come from the form's current fields, so values the user typed apply to the preset
-        /// too. It always closes the form afterwards.
+        /// too; a count that is not an integer shows the explanation and adds nothing. Otherwise
+        /// it closes the form afterwards.
         /// </summary>
         public void addBookMarkAuto(string sname, string surl)
         {
+            if (!ValidNoOfHeadlines())
+            {
+                pbValidatorExplanation_i.Visible = true;
+                lblValidatorExplanation_i.Visible = true;
+                return;
+            }
             addBookMark = true;
 
             bookmark_i = new Bookmark();
             bookmark_i.Name = sname;
             bookmark_i.Url = surl;
 
-            // Same parsing rule as a manual save: an empty box keeps the default, and non-numeric
-            // text throws before the bookmark is added.
+            // Same parsing rule as a manual save: an empty box keeps the default.
             if (noOfHeadlinesTextBox_i.Text != "")
             {
                 bookmark_i.NoOfHeadlines = Convert.ToInt32(noOfHeadlinesTextBox_i.Text);

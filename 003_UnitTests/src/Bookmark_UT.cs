@@ -60,7 +60,7 @@ namespace UnitTests
 			Assert.AreEqual("Bookmark1", items_l[0].Name);
 			Assert.AreEqual("http://newsrss.bbc.co.uk/rss/newsonline_uk_edition/technology/rss.xml", items_l[1].Url);
 			Assert.AreEqual(10, items_l[0].NoOfHeadlines);
-			Assert.IsFalse(items_l[0].Display);
+			Assert.IsTrue(items_l[0].Display);
 			Assert.IsTrue(items_l[1].Display);
 		}
 

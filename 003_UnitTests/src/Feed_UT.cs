@@ -47,7 +47,9 @@ namespace UnitTests
 		[Test]
 		public void UpdateFeedsTest() {
 			Bookmarks bookmarks_l = new Bookmarks();
-			bookmarks_l.Items = new Bookmark[] { new Bookmark("Hidden", TestFolder.Feed), new Bookmark("Missing", "Missing.xml", 3), new Bookmark("Shown", TestFolder.Feed, 3) };
+			Bookmark hidden_l = new Bookmark("Hidden", TestFolder.Feed);
+			hidden_l.Display = false;
+			bookmarks_l.Items = new Bookmark[] { hidden_l, new Bookmark("Missing", "Missing.xml", 3), new Bookmark("Shown", TestFolder.Feed, 3) };
 			Feeds feeds_l = new Feeds(bookmarks_l);
 			feeds_l.UpdateFeeds();
 			Assert.AreEqual(1, feeds_l.FeedList.Count);

@@ -129,7 +129,12 @@ namespace UnitTests
 			Assert.AreEqual(1, controller_i.Bookmarks.Items.Length);
 			Assert.IsTrue(form_l.Visible);
 
+			// So does a headline count that is not an integer.
 			Find(form_l, "linkTextBox_i").Text = TestFolder.Feed;
+			Find(form_l, "noOfHeadlinesTextBox_i").Text = "3つ";
+			form_l.saveButton_MouseDown(null, null);
+			Assert.AreEqual(1, controller_i.Bookmarks.Items.Length);
+			Assert.IsTrue(Find(form_l, "lblValidatorExplanation_i").Visible);
 			Find(form_l, "noOfHeadlinesTextBox_i").Text = "3";
 			form_l.saveButton_MouseDown(null, null);
 			Bookmark added_l = controller_i.Bookmarks.Items[1];
@@ -139,11 +144,19 @@ namespace UnitTests
 			form_l = new BookmarkForm(controller_i, added_l, delegate { closed_l++; });
 			form_l.Show();
 			Find(form_l, "nameTextBox_i").Text = "Edited";
+			Find(form_l, "noOfHeadlinesTextBox_i").Text = "3つ";
+			form_l.saveButton_MouseDown(null, null);
+			Assert.AreEqual("A Shown ", Bookmark_UT.Names(controller_i.Bookmarks));
+			Find(form_l, "noOfHeadlinesTextBox_i").Text = "3";
 			form_l.saveButton_MouseDown(null, null);
 			Assert.AreEqual("A Edited ", Bookmark_UT.Names(controller_i.Bookmarks));
 
 			form_l = new BookmarkForm(controller_i, null, delegate { closed_l++; });
 			form_l.Show();
+			Find(form_l, "noOfHeadlinesTextBox_i").Text = "3つ";
+			((Button) Find(form_l, "digestButton")).PerformClick();
+			Assert.IsTrue(form_l.Visible);
+			Find(form_l, "noOfHeadlinesTextBox_i").Text = "3";
 			((Button) Find(form_l, "digestButton")).PerformClick();
 			Assert.AreEqual("A Edited 証券情報ダイジェスト ", Bookmark_UT.Names(controller_i.Bookmarks));
 			Assert.AreEqual(3, closed_l);

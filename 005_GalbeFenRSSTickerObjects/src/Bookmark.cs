@@ -55,11 +55,10 @@ namespace GalbeFen.RSSTicker.Objects
 		/// <param name="url_p"></param>
 		public Bookmark(string name_p, string url_p)
 		{
-			// Unlike the other constructors this one does not set Display, so the bookmark starts
-			// hidden (false) and UpdateFeeds will skip it.
 			url_i = url_p;
 			name_i = name_p;
 			noOfHeadlines_i = CONST_DEFAULT_NO_OF_HEADLINES;
+			Display = true;
 		}
 
 		/// <summary>

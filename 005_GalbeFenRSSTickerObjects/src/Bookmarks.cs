@@ -73,12 +73,10 @@ namespace GalbeFen.RSSTicker.Objects
 			try
 			{
 				XmlSerializer serializer = new XmlSerializer(typeof(Bookmarks));
-				// If Deserialize throws, Close is never reached and the file stays open until the
-				// reader is collected.
-				TextReader reader = new StreamReader(filename_p);
-				
-				bookmarks = (Bookmarks)serializer.Deserialize(reader);
-				reader.Close();
+				using (TextReader reader = new StreamReader(filename_p))
+				{
+					bookmarks = (Bookmarks)serializer.Deserialize(reader);
+				}
 			}
 			catch (Exception e)
 			{
@@ -101,9 +99,10 @@ namespace GalbeFen.RSSTicker.Objects
 			try 
 			{
 				XmlSerializer serializer = new XmlSerializer(typeof(Bookmarks));
-				TextWriter writer = new StreamWriter(filename_p);
-				serializer.Serialize(writer, this);
-				writer.Close();
+				using (TextWriter writer = new StreamWriter(filename_p))
+				{
+					serializer.Serialize(writer, this);
+				}
 			}
 			catch
 			{

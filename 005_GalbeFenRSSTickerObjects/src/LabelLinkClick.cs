@@ -41,6 +41,13 @@ namespace GalbeFen.RSSTicker.Objects
                     browserPath = getDefaultBrowserPath();
                 }
 
+                // With no browser named in the registry the address goes to the shell, as below.
+                if (browserPath == string.Empty)
+                {
+                    Process.Start(linkUri.AbsoluteUri);
+                    return;
+                }
+
                 explorerProcess.StartInfo.FileName = browserPath;
                 explorerProcess.StartInfo.Arguments = linkUri.AbsoluteUri;
                 explorerProcess.Start();
@@ -60,13 +67,20 @@ namespace GalbeFen.RSSTicker.Objects
 
             browserKey = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(@"HTTP\shell\open\command", false);
 
-            // Assumes the key exists: a null key throws here before the later null check is
-            // reached. Example: "C:\Apps\b.exe" -1 "%1" becomes c:\apps\b.exe -1 %1 after quotes
-            // and case are stripped.
-            browserPath = browserKey.GetValue(null).ToString().ToLower().Replace("\"", "");
+            // With no key, or no value in it, there is no browser to name.
+            if (browserKey == null)
+            {
+                return string.Empty;
+            }
+            // Example: "C:\Apps\b.exe" -1 "%1" becomes c:\apps\b.exe -1 %1 after quotes and case
+            // are stripped.
+            browserPath = Convert.ToString(browserKey.GetValue(null)).ToLower().Replace("\"", "");
             // Cuts off everything after the last ".exe", giving c:\apps\b.exe in the example; with
-            // no ".exe" the index is -1 and the result is the first three characters.
-            browserPath = browserPath.Substring(0, browserPath.LastIndexOf(".exe") + 4);
+            // no ".exe" the command is kept whole.
+            if (browserPath.LastIndexOf(".exe") >= 0)
+            {
+                browserPath = browserPath.Substring(0, browserPath.LastIndexOf(".exe") + 4);
+            }
 
             if (browserKey != null)
             {

@@ -70,10 +70,10 @@ namespace GalbeFen.RSSTicker.Objects
 			try
 			{
 				XmlSerializer serializer = new XmlSerializer(typeof(Settings));
-				TextReader reader = new StreamReader(filename_p);
-				
-				settings = (Settings)serializer.Deserialize(reader);
-				reader.Close();
+				using (TextReader reader = new StreamReader(filename_p))
+				{
+					settings = (Settings)serializer.Deserialize(reader);
+				}
 			}
 			catch (Exception e)
 			{
@@ -96,9 +96,10 @@ namespace GalbeFen.RSSTicker.Objects
 			try 
 			{
 				XmlSerializer serializer = new XmlSerializer(typeof(Settings));
-				TextWriter writer = new StreamWriter(filename_p);
-				serializer.Serialize(writer, this);
-				writer.Close();
+				using (TextWriter writer = new StreamWriter(filename_p))
+				{
+					serializer.Serialize(writer, this);
+				}
 			}
 			catch
 			{
