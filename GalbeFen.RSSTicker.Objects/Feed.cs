@@ -60,7 +60,7 @@ namespace GalbeFen.RSSTicker.Objects
 		{	// Assume that everything will go fine
 			// Returns false on any failure, but headlines already added before the error stay in
 			// the list.
-			bool toChangeState = true;
+			bool updated = true;
 
 			// Clear previous items
 			headlines_i.Clear();
@@ -139,9 +139,9 @@ namespace GalbeFen.RSSTicker.Objects
 			}
 			catch 
 			{	// Some error has occured
-				toChangeState = false;
+				updated = false;
 			}
-			return toChangeState;
+			return updated;
 		}
 
 		public override string ToString()

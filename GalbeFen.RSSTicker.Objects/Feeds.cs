@@ -68,9 +68,7 @@ namespace GalbeFen.RSSTicker.Objects
 			{	// Go through each headline
 				foreach (Headline newHeadline_l in feed_l.Headlines)
 				{	// Get a newHeadline and check whether it is new or not
-					// Despite its name this flag is true when a matching old headline was found,
-					// and the result is inverted at the end.
-					bool isNew = false;
+					bool isOld = false;
 					foreach (Feed feed_k in oldFeeds_p.feeds_i)
 					{
 						foreach (Headline oldHeadline_k in feed_k.Headlines)
@@ -80,13 +78,13 @@ namespace GalbeFen.RSSTicker.Objects
 							if (newHeadline_l.Title == oldHeadline_k.Title &&
 								newHeadline_l.Description  == oldHeadline_k.Description)
 							{	// This is not a new headline
-								isNew = true;
+								isOld = true;
 								break;
 							}
 						}
-						if (isNew) break;
+						if (isOld) break;
 					}
-					if (isNew)	newHeadline_l.IsNew = false;
+					if (isOld)	newHeadline_l.IsNew = false;
 					else newHeadline_l.IsNew = true;
 				}
 			}
