@@ -62,10 +62,9 @@ namespace GalbeFen.RSSTicker.UI {
 			bookmark_i = bookmark_p;
             enableBookmarksFormDelegate_i = enableBookmarksFormDelegate_p;
 
-			// Save and Cancel are wired here rather than in InitializeComponent, so they run on
-			// Click despite the handler names.
-			cancelButton_i.Click += new EventHandler(cancelButton_MouseDown);
-			saveButton_i.Click += new EventHandler(saveButton_MouseDown);
+			// Save and Cancel are wired here rather than in InitializeComponent.
+			cancelButton_i.Click += new EventHandler(cancelButton_Click);
+			saveButton_i.Click += new EventHandler(saveButton_Click);
 
             // A null bookmark means add mode. UpdateInfo reads bookmark_i, so bookmark_i must be
             // assigned before this branch.
@@ -80,11 +79,11 @@ namespace GalbeFen.RSSTicker.UI {
 			}
 		}
 
-        public void cancelButton_MouseDown(Object source, EventArgs args) {
+        public void cancelButton_Click(Object source, EventArgs args) {
 			Close();
 		}
 
-		public void saveButton_MouseDown(Object source, EventArgs args) {
+		public void saveButton_Click(Object source, EventArgs args) {
 			if (add_i) {
                 // Validation runs before the Bookmark is created, so a failed save adds nothing
                 // and keeps the form open.

@@ -42,11 +42,11 @@ namespace GalbeFen.RSSTicker.UI
             // same form when it returns.
             this.enableBookmarksFormDelegate_i = new EnableBookmarksFormDelegate(EnableForm);
 
-            this.addBookmarkButton_i.Click += new EventHandler(this.addBookmarkButton_MouseDown);
-            this.removeBookmarkButton_i.Click += new EventHandler(this.removeBookmarkButton_MouseDown);
-            this.editButton_i.Click += new EventHandler(this.editButton_MouseDown);
-            this.cancelButton_i.Click += new EventHandler(this.cancelButton_MouseDown);
-            this.okButton_i.Click += new EventHandler(this.okButton_MouseDown);
+            this.addBookmarkButton_i.Click += new EventHandler(this.addBookmarkButton_Click);
+            this.removeBookmarkButton_i.Click += new EventHandler(this.removeBookmarkButton_Click);
+            this.editButton_i.Click += new EventHandler(this.editButton_Click);
+            this.cancelButton_i.Click += new EventHandler(this.cancelButton_Click);
+            this.okButton_i.Click += new EventHandler(this.okButton_Click);
             this.Load += new EventHandler(this.this_LoadMethod);
             this.Closing += new CancelEventHandler(this.this_Closing);
             this.bookmarksListBox_i.ItemCheck += new ItemCheckEventHandler(bookmarksListBox_ItemCheck);
@@ -75,7 +75,7 @@ namespace GalbeFen.RSSTicker.UI
             save_i = false;
         }
 
-        public void addBookmarkButton_MouseDown(Object source, EventArgs args)
+        public void addBookmarkButton_Click(Object source, EventArgs args)
         {
             // Passing null asks the child form for a new bookmark. It is shown modeless and this
             // form is disabled until the child calls back through enableBookmarksFormDelegate_i.
@@ -84,7 +84,7 @@ namespace GalbeFen.RSSTicker.UI
             this.Enabled = false;
         }
 
-        public void removeBookmarkButton_MouseDown(Object source, EventArgs args)
+        public void removeBookmarkButton_Click(Object source, EventArgs args)
         {
             if (bookmarksListBox_i.SelectedIndex != -1)
             {
@@ -105,7 +105,7 @@ namespace GalbeFen.RSSTicker.UI
             }
         }
 
-        public void editButton_MouseDown(Object source, EventArgs args)
+        public void editButton_Click(Object source, EventArgs args)
         {
             if (bookmarksListBox_i.SelectedItem != null)
             {
@@ -115,13 +115,13 @@ namespace GalbeFen.RSSTicker.UI
             }
         }
 
-        public void cancelButton_MouseDown(Object source, EventArgs args)
+        public void cancelButton_Click(Object source, EventArgs args)
         {
             controller_i.Bookmarks = oldBookmarks_i;
             this.Close();
         }
 
-        public void okButton_MouseDown(Object source, EventArgs args)
+        public void okButton_Click(Object source, EventArgs args)
         {
             // The flag is set before Close because Close raises Closing at once, and this_Closing
             // would otherwise put the snapshot back before the save below runs.

@@ -35,8 +35,8 @@ namespace GalbeFen.RSSTicker.UI
             //
             InitializeComponent();
 
-            this.okButton_i.Click += new EventHandler(this.okButton_MouseDown);
-            this.cancelButton_i.Click += new EventHandler(this.cancelButton_MouseDown);
+            this.okButton_i.Click += new EventHandler(this.okButton_Click);
+            this.cancelButton_i.Click += new EventHandler(this.cancelButton_Click);
 
             controller_i = controller_p;
             speedTrackBar_i.Value = controller_i.Settings.Speed;
@@ -44,7 +44,7 @@ namespace GalbeFen.RSSTicker.UI
             newBrowserCheckBox_i.Checked = controller_i.Settings.NewBrowser;
         }
 
-        public void okButton_MouseDown(Object source, EventArgs args)
+        public void okButton_Click(Object source, EventArgs args)
         {
             controller_i.Settings.Speed = speedTrackBar_i.Value;
             controller_i.Settings.UpdatePeriod = (int) updatePeriodUpDown_i.Value;
@@ -57,7 +57,7 @@ namespace GalbeFen.RSSTicker.UI
             this.Close();
         }
 
-        public void cancelButton_MouseDown(Object source, EventArgs args)
+        public void cancelButton_Click(Object source, EventArgs args)
         {
             this.Close();
         }

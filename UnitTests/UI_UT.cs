@@ -75,7 +75,7 @@ namespace UnitTests
 			new BookmarksForm(controller_i).Dispose();
 			Assert.AreEqual(2, controller_i.Bookmarks.Items.Length);
 
-			form_l.cancelButton_MouseDown(null, null);
+			form_l.cancelButton_Click(null, null);
 			Assert.AreEqual("Shown ", Bookmark_UT.Names(controller_i.Bookmarks));
 		}
 
@@ -84,7 +84,7 @@ namespace UnitTests
 			Start();
 			BookmarksForm form_l = new BookmarksForm(controller_i);
 			controller_i.Bookmarks.AddBookmark(new Bookmark("Shown", TestFolder.Feed, 3));
-			form_l.okButton_MouseDown(null, null);
+			form_l.okButton_Click(null, null);
 
 			Assert.AreEqual("Shown ", Bookmark_UT.Names(Bookmarks.Load("Bookmarks.xml")));
 			Assert.IsTrue(restarted_i);
@@ -110,7 +110,7 @@ namespace UnitTests
 			Assert.IsFalse(controller_i.Bookmarks.Items[1].Display);
 			Assert.IsTrue(controller_i.Bookmarks.Items[2].Display);
 
-			form_l.removeBookmarkButton_MouseDown(null, null);
+			form_l.removeBookmarkButton_Click(null, null);
 			Assert.AreEqual("B A ", Bookmark_UT.Names(controller_i.Bookmarks));
 			form_l.Dispose();
 		}
@@ -123,20 +123,20 @@ namespace UnitTests
 			form_l.Show();
 
 			// An empty name, then a link left at "http://", adds nothing and keeps the form open.
-			form_l.saveButton_MouseDown(null, null);
+			form_l.saveButton_Click(null, null);
 			Find(form_l, "nameTextBox_i").Text = "Shown";
-			form_l.saveButton_MouseDown(null, null);
+			form_l.saveButton_Click(null, null);
 			Assert.AreEqual(1, controller_i.Bookmarks.Items.Length);
 			Assert.IsTrue(form_l.Visible);
 
 			// So does a headline count that is not an integer.
 			Find(form_l, "linkTextBox_i").Text = TestFolder.Feed;
 			Find(form_l, "noOfHeadlinesTextBox_i").Text = "3つ";
-			form_l.saveButton_MouseDown(null, null);
+			form_l.saveButton_Click(null, null);
 			Assert.AreEqual(1, controller_i.Bookmarks.Items.Length);
 			Assert.IsTrue(Find(form_l, "lblValidatorExplanation_i").Visible);
 			Find(form_l, "noOfHeadlinesTextBox_i").Text = "3";
-			form_l.saveButton_MouseDown(null, null);
+			form_l.saveButton_Click(null, null);
 			Bookmark added_l = controller_i.Bookmarks.Items[1];
 			Assert.AreEqual("Shown " + TestFolder.Feed + " 3", added_l.Name + " " + added_l.Url + " " + added_l.NoOfHeadlines);
 			Assert.AreEqual(1, closed_l);
@@ -145,10 +145,10 @@ namespace UnitTests
 			form_l.Show();
 			Find(form_l, "nameTextBox_i").Text = "Edited";
 			Find(form_l, "noOfHeadlinesTextBox_i").Text = "3つ";
-			form_l.saveButton_MouseDown(null, null);
+			form_l.saveButton_Click(null, null);
 			Assert.AreEqual("A Shown ", Bookmark_UT.Names(controller_i.Bookmarks));
 			Find(form_l, "noOfHeadlinesTextBox_i").Text = "3";
-			form_l.saveButton_MouseDown(null, null);
+			form_l.saveButton_Click(null, null);
 			Assert.AreEqual("A Edited ", Bookmark_UT.Names(controller_i.Bookmarks));
 
 			form_l = new BookmarkForm(controller_i, null, delegate { closed_l++; });
@@ -169,13 +169,13 @@ namespace UnitTests
 			((TrackBar) Find(form_l, "speedTrackBar_i")).Value = 100;
 			((NumericUpDown) Find(form_l, "updatePeriodUpDown_i")).Value = 30;
 			((CheckBox) Find(form_l, "newBrowserCheckBox_i")).Checked = false;
-			form_l.okButton_MouseDown(null, null);
+			form_l.okButton_Click(null, null);
 			Assert.AreEqual(15, controller_i.CurrentScrollSpeed);
 			Assert.IsFalse(LabelLinkClick.newBrowser);
 
 			form_l = new SettingsForm(controller_i);
 			((TrackBar) Find(form_l, "speedTrackBar_i")).Value = 0;
-			form_l.cancelButton_MouseDown(null, null);
+			form_l.cancelButton_Click(null, null);
 			Assert.AreEqual(15, controller_i.CurrentScrollSpeed);
 			Settings settings_l = Settings.Load("Settings.xml");
 			Assert.AreEqual(100, settings_l.Speed);
