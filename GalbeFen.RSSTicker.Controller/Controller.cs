@@ -178,8 +178,7 @@ namespace GalbeFen.RSSTicker.Controller
 		public LinkLabel GetNextLabel()
 		{
 			// Assumes the current set is non-empty and the position is in range.
-			LinkLabel label = (LinkLabel) currentSetOfLabels_i[currentLabelPos_i];
-			return label;
+			return (LinkLabel) currentSetOfLabels_i[currentLabelPos_i];
 		}
 
 		/// <summary>

@@ -41,11 +41,10 @@ namespace GalbeFen.RSSTicker.Objects
 			{
 				// A null assignment leaves the current list untouched rather than emptying it.
 				if (value == null) return;
-				Bookmark[] bookmarks = (Bookmark[])value;
 				// Replaces the whole list; the serializer sets Items in one go from all Bookmark
 				// elements found.
 				listBookmarks_i.Clear();
-				foreach (Bookmark bookmark in bookmarks)
+				foreach (Bookmark bookmark in value)
 				{
 					listBookmarks_i.Add(bookmark);
 				}

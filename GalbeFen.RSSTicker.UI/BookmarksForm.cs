@@ -109,7 +109,7 @@ namespace GalbeFen.RSSTicker.UI
         {
             if (bookmarksListBox_i.SelectedItem != null)
             {
-                BookmarkForm bookmarkForm = new BookmarkForm(controller_i, (Bookmark) controller_i.Bookmarks.Items[bookmarksListBox_i.SelectedIndex], enableBookmarksFormDelegate_i);
+                BookmarkForm bookmarkForm = new BookmarkForm(controller_i, controller_i.Bookmarks.Items[bookmarksListBox_i.SelectedIndex], enableBookmarksFormDelegate_i);
                 bookmarkForm.Show();
                 this.Enabled = false;
             }
